@@ -55,9 +55,9 @@ public class Rusher : MonoBehaviour
         {
             Move();
         }
-        // At exactly 2.75 neither branch runs. Below it blowup starts again every frame until
-        // Destroy takes effect, so the player's hitCounter can go up more than once.
-        if(distance < 2.75f)
+        // At exactly 2.75 neither branch runs. Below it blowup starts once: its smoke marks it
+        // started until Destroy takes effect.
+        if(distance < 2.75f && animcont.GetInteger("smoke") == 0)
         {
             StartCoroutine(blowup());
         }
