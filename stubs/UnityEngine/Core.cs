@@ -14,18 +14,18 @@ namespace UnityEngine
         /// <summary>Copies a prefab or scene object, children included, at a world position.</summary>
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            var clone = Clone(original, null);
+            var clone = GameObject.Copy((GameObject)(Object)original, null);
             clone.transform.position = position;
             clone.transform.rotation = rotation;
-            return (T)(Object)clone;
+            return (T)(Object)Wake(clone);
         }
 
         /// <summary>Copies an object under a parent, keeping the original's local placement.</summary>
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)(Object)Clone(original, parent);
+        public static T Instantiate<T>(T original, Transform parent) where T : Object =>
+            (T)(Object)Wake(GameObject.Copy((GameObject)(Object)original, parent));
 
-        static GameObject Clone(Object original, Transform parent)
+        static GameObject Wake(GameObject clone)
         {
-            var clone = GameObject.Copy((GameObject)original, parent);
             clone.name += "(Clone)";
             PlayerLoop.Awake(PlayerLoop.Behaviours(PlayerLoop.Tree(clone)));
             return clone;
@@ -103,7 +103,7 @@ namespace UnityEngine
     public class Transform : Component
     {
         public Vector3 localPosition;
-        public Quaternion localRotation = Quaternion.identity;
+        internal Quaternion localRotation = Quaternion.identity;
         Transform parentTransform;
         internal List<Transform> children = new List<Transform>();
 

@@ -127,7 +127,7 @@ namespace UnityEngine
         {
             var active = objects.Where(o => o.activeInHierarchy).ToArray();
             foreach (var body in active.Select(o => o.GetComponent<Rigidbody2D>()).Where(b => b != null))
-                body.transform.position += (Vector3)(body.velocity * Time.deltaTime);
+                body.transform.position += (Vector3)body.velocity * Time.deltaTime;
 
             var colliders = active.Select(o => o.GetComponent<Collider2D>()).Where(c => c != null).ToArray();
             var overlapping = new HashSet<(Collider2D, Collider2D)>();
