@@ -117,6 +117,15 @@ public static class Play
         return box;
     }
 
+    /// <summary>A moving box with its script, kept out of the scene for the scripts to copy.</summary>
+    static GameObject Prefab<T>(string name, float size, string tag = "Untagged") where T : MonoBehaviour, new()
+    {
+        var prefab = Make(name, tag: tag);
+        Box(prefab, size, size, body: true);
+        prefab.AddComponent<T>();
+        return PlayerLoop.Prefab(prefab);
+    }
+
     /// <summary>Blank placeholders named after the script's sprite and controller fields.</summary>
     static void Placeholders(MonoBehaviour script)
     {
@@ -170,19 +179,10 @@ public static class Play
         Make("Fill", 0, 0, bar.p_Bar, rect: true).AddComponent<Image>();
         PlayerLoop.Prefab(bar.p_Bar);
 
-        var bulletPrefab = Make("Bullet");
-        Box(bulletPrefab, 0.2f, 0.2f, body: true);
-        bulletPrefab.AddComponent<bullet>();
-        gun.BulletPrefab = PlayerLoop.Prefab(bulletPrefab);
-        var enemyBulletPrefab = Make("EnemyBullet");
-        Box(enemyBulletPrefab, 0.2f, 0.2f, body: true);
-        enemyBulletPrefab.AddComponent<enemybullet>();
-        PlayerLoop.Prefab(enemyBulletPrefab);
-        var rusherPrefab = Make("Rusher", tag: "rusher");
-        Box(rusherPrefab, 1, 1, body: true);
-        rusherPrefab.AddComponent<Rusher>();
+        gun.BulletPrefab = Prefab<bullet>("Bullet", 0.2f);
+        var enemyBulletPrefab = Prefab<enemybullet>("EnemyBullet", 0.2f);
+        var rusherPrefab = Prefab<Rusher>("Rusher", 1, "rusher");
         rusherPrefab.AddComponent<Animator>();
-        PlayerLoop.Prefab(rusherPrefab);
 
         foreach (float y in new[] { 3f, -3f })
         {

@@ -17,6 +17,7 @@ namespace UnityEngine
         static readonly List<Routine> routines = new List<Routine>();
         static HashSet<(Collider2D, Collider2D)> contacts = new HashSet<(Collider2D, Collider2D)>();
         internal static int frame;
+        static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
         internal class Routine
         {
@@ -93,7 +94,9 @@ namespace UnityEngine
         /// <summary>Calls a message by name, private or public; an exception goes to standard error.</summary>
         static void Call(MonoBehaviour behaviour, string message, params object[] args)
         {
-            var method = behaviour.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            var key = (behaviour.GetType(), message);
+            if (!methods.TryGetValue(key, out var method))
+                methods[key] = method = key.Item1.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             if (method == null) return;
             try
             {
@@ -130,12 +133,13 @@ namespace UnityEngine
                 body.transform.position += (Vector3)body.velocity * Time.deltaTime;
 
             var colliders = active.Select(o => o.GetComponent<Collider2D>()).Where(c => c != null).ToArray();
+            var moving = colliders.Select(c => c.GetComponent<Rigidbody2D>() != null).ToArray();
             var overlapping = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < colliders.Length; i++)
                 for (int j = i + 1; j < colliders.Length; j++)
                 {
                     var pair = (colliders[i], colliders[j]);
-                    if (colliders[i].GetComponent<Rigidbody2D>() == null && colliders[j].GetComponent<Rigidbody2D>() == null) continue;
+                    if (!moving[i] && !moving[j]) continue;
                     if (!colliders[i].Overlaps(colliders[j])) continue;
                     overlapping.Add(pair);
                     if (contacts.Contains(pair)) continue;
