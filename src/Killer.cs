@@ -110,7 +110,7 @@ public class Killer : MonoBehaviour
                 }
                 if (Camera.main.ScreenToWorldPoint(Input.mousePosition).y - transform.position.y < 0.0f && Camera.main.ScreenToWorldPoint(Input.mousePosition).y - transform.position.y > -1.25f)
                 {
-                    gameObject.GetComponent<Animator>().runtimeAnimatorController = ControllerFour;
+                    gameObject.GetComponent<Animator>().runtimeAnimatorController = ControllerFive;
                     gameObject.GetComponent<SpriteRenderer>().sprite = five;
                 }
                 if (Camera.main.ScreenToWorldPoint(Input.mousePosition).y - transform.position.y < -1.25f)
