@@ -43,7 +43,7 @@ public class ShooterGun : MonoBehaviour
 
         if (cooltime < Time.time)
         {
-            var Bullet = (GameObject)Instantiate(BulletPrefab, SpawnPoint.transform.position, Quaternion.Euler(0,0,0));
+            var Bullet = Instantiate(BulletPrefab, SpawnPoint.transform.position, Quaternion.Euler(0,0,0));
 
             var direction = GameObject.Find("PainKiller").transform.position - SpawnPoint.transform.position;
             // The speed grows with distance: direction is not normalised, so a player 4 units away
@@ -51,8 +51,7 @@ public class ShooterGun : MonoBehaviour
             Bullet.GetComponent<Rigidbody2D>().velocity = direction * 5;
 
             //function for recharge ng enemy gun 
-            float randnum = UnityEngine.Random.Range(3f, 5f);
-            cooltime = Time.time + randnum;
+            cooltime = Time.time + UnityEngine.Random.Range(3f, 5f);
         }
         
     }
