@@ -12,7 +12,7 @@ public class Infection : MonoBehaviour
     private float distance;
     private float HoldTime;
     private float Count;
-    private int SpawnPoint;
+    private int SpawnIndex;
     
     private bool CanSpawn;
     private bool Heal;
@@ -34,8 +34,8 @@ public class Infection : MonoBehaviour
         {
             // Random.Range with ints excludes 5, so the site needs at least five children used as
             // spawn points.
-            SpawnPoint = Random.Range(0, 5);
-            GameObject RusherClone = Instantiate(Rusher, transform.GetChild(SpawnPoint).transform.position, Quaternion.Euler(0, 0, 0));
+            SpawnIndex = Random.Range(0, 5);
+            Instantiate(Rusher, transform.GetChild(SpawnIndex).transform.position, Quaternion.Euler(0, 0, 0));
             
             SpawnTime = Time.time + 1;
         }
