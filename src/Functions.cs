@@ -10,7 +10,7 @@ using Rallelix.LevelBar;
 public class Functions : MonoBehaviour
 {
     
-    private int stage;
+    private int level;
     public int killCount;
     public int targetCount;
     public float healt;
@@ -22,10 +22,10 @@ public class Functions : MonoBehaviour
     {
         // Level and health persist across scene loads through PlayerPrefs; defaults are level 1
         // and full health 1.
-        stage = PlayerPrefs.GetInt("level", 1);
+        level = PlayerPrefs.GetInt("level", 1);
         healt = PlayerPrefs.GetFloat("healt", 1);
         // Only levels 1 and 2 set the target; any other stored level keeps the inspector values.
-        if (stage == 1 || stage == 2)
+        if (level == 1 || level == 2)
         {
             killCount = 0;
             targetCount = 4;
