@@ -91,11 +91,11 @@ namespace Rallelix.LevelBar
             StartCoroutine(Complate(StageNo));
         }
 
-        IEnumerator Complate(int info) // Complate Animation
+        IEnumerator Complate(int StageNo) // Complate Animation
         {
-            // Fills stages 0 to info-1, one after another at 1 fillAmount per second. If info is
-            // larger than the segment count it throws.
-            for (int i = 0; i < info; i++)
+            // Fills stages 0 to StageNo-1, one after another at 1 fillAmount per second. If StageNo
+            // is larger than the segment count it throws.
+            for (int i = 0; i < StageNo; i++)
             {
                 while (cloneBarValue[i].fillAmount != 1)
                 {
